@@ -236,6 +236,18 @@ namespace DevExpress.Web.ASPxClasses {
 		}
 	}
 
+	public abstract class WebColumnCollectionBase : Collection {
+		protected WebColumnCollectionBase(IWebControlObject owner) : base(owner) {
+		}
+		public DevExpress.Web.ASPxEditors.WebColumnBase this[int index] { get { return (DevExpress.Web.ASPxEditors.WebColumnBase)List[index]; } }
+		protected abstract Type GetKnownType();
+		protected override void OnInsert(int index, object value) {
+			if(!GetKnownType().IsInstanceOfType(value))
+				throw new ArgumentException("The collection accepts " + GetKnownType().Name + " items only.");
+			base.OnInsert(index, value);
+		}
+	}
+
 	public class ImageProperties : PropertiesBase {
 		public ImageProperties() {
 		}

@@ -71,18 +71,6 @@ namespace DevExpress.Web.ASPxEditors {
 		}
 	}
 
-	public abstract class WebColumnCollectionBase : Collection {
-		protected WebColumnCollectionBase(IWebControlObject owner) : base(owner) {
-		}
-		public WebColumnBase this[int index] { get { return (WebColumnBase)List[index]; } }
-		protected abstract Type GetKnownType();
-		protected override void OnInsert(int index, object value) {
-			if(!GetKnownType().IsInstanceOfType(value))
-				throw new ArgumentException("The collection accepts " + GetKnownType().Name + " items only.");
-			base.OnInsert(index, value);
-		}
-	}
-
 	public class EditClientSideEventsBase : PropertiesBase {
 		public EditClientSideEventsBase(IPropertiesOwner owner) : base(owner) {
 		}

@@ -5,11 +5,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Data;
-using DevExpress.Data.Helpers;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxClasses.Internal;
 using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.Internal;
 using System.Drawing.Design;
 
 namespace DevExpress.Web.ASPxGridLookup {

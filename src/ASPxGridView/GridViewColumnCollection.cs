@@ -3,13 +3,11 @@ using System.Collections;
 using System.ComponentModel;
 using System.Collections.Generic;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxClasses.Internal;
 using DevExpress.Web.ASPxEditors.Internal;
 using DevExpress.Web.ASPxGridView.Internal;
-using DevExpress.Web.ASPxGridView.Rendering;
 using DevExpress.Web.ASPxGridView.Design;
 using System.Security.Permissions;
 

@@ -5,8 +5,6 @@ using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxGridView;
-using DevExpress.Web.Data;
-using DevExpress.Web.Internal;
 
 namespace DevExpress.Web.ASPxGridLookup.Internal {
 	public class GridLookupProperties : DropDownEditPropertiesBase {
