@@ -1,7 +1,7 @@
-// Stand-in for the outside framework's web classes library (namespaces DevExpress.Web,
-// DevExpress.Web.ASPxClasses and DevExpress.Web.ASPxClasses.Internal): only the members that
-// src/ calls, written from those callers. The two marker attributes sit in DevExpress.Web, the
-// namespace that every file of src/ sees without a using directive.
+// Stand-in for the outside framework's web classes library (its Web, Web.ASPxClasses and
+// Web.ASPxClasses.Internal namespaces): only the members that src/ calls, written from those
+// callers. The two marker attributes and WebColumnCollectionBase sit where the files of src/ see
+// them without a using directive of their own.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
-// Stand-in for the outside framework's editors library (namespaces DevExpress.Web.ASPxEditors
-// and DevExpress.Web.ASPxEditors.Internal): only the members that src/ calls, written from
+// Stand-in for the outside framework's editors library (its Web.ASPxEditors and
+// Web.ASPxEditors.Internal namespaces): only the members that src/ calls, written from
 // those callers. The editor settings classes carry no settings of their own.
-using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Web.UI.WebControls;

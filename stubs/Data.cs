@@ -1,5 +1,5 @@
-// Stand-in for the outside framework's data and grid libraries (namespaces DevExpress.Data and
-// DevExpress.XtraGrid): the enums that src/ names, written from those callers.
+// Stand-in for the outside framework's data and grid libraries (its Data and XtraGrid namespaces):
+// the enums that src/ names, written from those callers.
 namespace DevExpress.Data {
 	public enum ColumnSortOrder { None, Ascending, Descending }
 	public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }

@@ -1,5 +1,5 @@
-// Stand-in for the outside framework's utility library (namespaces DevExpress.Utils and
-// DevExpress.Utils.Design): only the members that src/ calls, written from those callers.
+// Stand-in for the outside framework's utility library (its Utils and Utils.Design namespaces):
+// only the members that src/ calls, written from those callers.
 using System.ComponentModel;
 
 namespace DevExpress.Utils {

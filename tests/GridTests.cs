@@ -20,7 +20,7 @@ public class TestGrid : ASPxGridView {
 	}
 	public void Track() { TrackViewState(); }
 	public object Save() { return SaveViewState(); }
-	public void Load(object state) { LoadViewState(state); }
+	public void Restore(object state) { LoadViewState(state); }
 }
 
 // A grid that counts the changes its settings report.
@@ -470,7 +470,7 @@ public class SettingsTests {
 		TestGrid restored = new TestGrid();
 		GridViewDataColumn restoredColumn = new GridViewDataColumn();
 		restored.Columns.Add(restoredColumn);
-		restored.Load(grid.Save());
+		restored.Restore(grid.Save());
 		Assert.Equal("Orders", restored.Caption);
 		Assert.False(restored.EnableRowsCache);
 		Assert.Equal("Change", restored.SettingsText.CommandEdit);
