@@ -104,10 +104,31 @@ namespace DevExpress.Web.ASPxClasses {
 		}
 	}
 
-	public class PropertiesBase : StateManager, IPropertiesOwner {
-		IPropertiesOwner owner;
+	// Holds a change back between BeginUpdate and EndUpdate, so that it is told once at the end.
+	internal class UpdateLock {
 		int lockCount;
 		bool changedInUpdate;
+		public void Begin() {
+			lockCount++;
+		}
+		// True when the last update ends with a change held back.
+		public bool End() {
+			lockCount--;
+			if(lockCount > 0 || !changedInUpdate) return false;
+			changedInUpdate = false;
+			return true;
+		}
+		// True when the change may be told now.
+		public bool Change() {
+			if(lockCount == 0) return true;
+			changedInUpdate = true;
+			return false;
+		}
+	}
+
+	public class PropertiesBase : StateManager, IPropertiesOwner {
+		IPropertiesOwner owner;
+		UpdateLock updateLock = new UpdateLock();
 		public PropertiesBase() : this(null) {
 		}
 		public PropertiesBase(IPropertiesOwner owner) {
@@ -115,19 +136,14 @@ namespace DevExpress.Web.ASPxClasses {
 		}
 		protected IPropertiesOwner Owner { get { return owner; } }
 		public void BeginUpdate() {
-			lockCount++;
+			updateLock.Begin();
 		}
 		public void EndUpdate() {
-			lockCount--;
-			if(lockCount == 0 && changedInUpdate) {
-				changedInUpdate = false;
+			if(updateLock.End())
 				Changed();
-			}
 		}
 		protected void Changed() {
-			if(lockCount > 0)
-				changedInUpdate = true;
-			else if(owner != null)
+			if(updateLock.Change() && owner != null)
 				owner.Changed(this);
 		}
 		public virtual void Assign(PropertiesBase source) {
@@ -150,8 +166,7 @@ namespace DevExpress.Web.ASPxClasses {
 
 	public class Collection : CollectionBase, IStateManager {
 		IWebControlObject owner;
-		int lockCount;
-		bool changedInUpdate;
+		UpdateLock updateLock = new UpdateLock();
 		bool isTrackingViewState;
 		public Collection() : this(null) {
 		}
@@ -161,21 +176,16 @@ namespace DevExpress.Web.ASPxClasses {
 		[Browsable(false)]
 		public IWebControlObject Owner { get { return owner; } }
 		public void BeginUpdate() {
-			lockCount++;
+			updateLock.Begin();
 		}
 		public void EndUpdate() {
-			lockCount--;
-			if(lockCount == 0 && changedInUpdate) {
-				changedInUpdate = false;
+			if(updateLock.End())
 				OnChanged();
-			}
 		}
 		protected virtual void OnChanged() {
 		}
 		void Changed() {
-			if(lockCount > 0)
-				changedInUpdate = true;
-			else
+			if(updateLock.Change())
 				OnChanged();
 		}
 		public void Assign(Collection source) {
