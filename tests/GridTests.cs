@@ -46,6 +46,8 @@ public class ColumnTests {
 		Assert.Same(name, grid.Columns["Name"]);
 		Assert.Same(born, grid.Columns["Birth date"]);
 		Assert.Same(command, grid.Columns["Commands"]);
+		Assert.True(grid.Changes(() => born.Caption = "Date of birth"));
+		Assert.True(grid.Changes(() => band.Columns.Add(new GridViewDataColumn())));
 		Assert.Same(grid, born.Grid);
 		Assert.Same(band, born.ParentBand);
 		Assert.Null(name.ParentBand);
@@ -173,6 +175,13 @@ public class ColumnTests {
 		Assert.Equal(Unit.Pixel(40), copy.GroupFooterCellStyle.Width);
 		Assert.Equal(DefaultBoolean.False, copy.Settings.AllowSort);
 		Assert.Equal(2, copy.EditFormSettings.ColumnSpan);
+		copy.Assign(new WebColumnBase { Caption = "Name" });
+		Assert.Equal("Name", copy.Caption);
+		GridViewBandColumn band = new GridViewBandColumn();
+		band.Columns.Add(source);
+		GridViewBandColumn bandCopy = new GridViewBandColumn();
+		bandCopy.Assign(band);
+		Assert.Equal("Price", bandCopy.Columns[0].Caption);
 	}
 
 	[Fact]
@@ -457,8 +466,11 @@ public class SettingsTests {
 	public void TheGridsViewStateCarriesItsSettingsAndColumns() {
 		TestGrid grid = new TestGrid();
 		GridViewDataColumn column = new GridViewDataColumn();
-		grid.Columns.Add(column);
+		GridViewBandColumn band = new GridViewBandColumn();
+		band.Columns.Add(new GridViewDataColumn());
+		grid.Columns.AddRange(column, band);
 		grid.Track();
+		band.Columns[0].Caption = "In band";
 		grid.Caption = "Orders";
 		grid.EnableRowsCache = false;
 		grid.SettingsText.CommandEdit = "Change";
@@ -469,7 +481,9 @@ public class SettingsTests {
 		column.Settings.AllowGroup = DefaultBoolean.False;
 		TestGrid restored = new TestGrid();
 		GridViewDataColumn restoredColumn = new GridViewDataColumn();
-		restored.Columns.Add(restoredColumn);
+		GridViewBandColumn restoredBand = new GridViewBandColumn();
+		restoredBand.Columns.Add(new GridViewDataColumn());
+		restored.Columns.AddRange(restoredColumn, restoredBand);
 		restored.Restore(grid.Save());
 		Assert.Equal("Orders", restored.Caption);
 		Assert.False(restored.EnableRowsCache);
@@ -479,5 +493,6 @@ public class SettingsTests {
 		Assert.Equal(GridViewLoadingPanelMode.Disabled, restored.SettingsLoadingPanel.Mode);
 		Assert.Equal("Price", restoredColumn.Caption);
 		Assert.Equal(DefaultBoolean.False, restoredColumn.Settings.AllowGroup);
+		Assert.Equal("In band", restoredBand.Columns[0].Caption);
 	}
 }

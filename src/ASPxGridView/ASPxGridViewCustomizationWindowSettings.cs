@@ -70,7 +70,7 @@ namespace DevExpress.Web.ASPxGridView {
 		public int PopupVerticalOffset {
 			get { return GetIntProperty("PopupVerticalOffset", 0); }
 			set {
-				SetEnumProperty("PopupVerticalOffset", 0, value);
+				SetIntProperty("PopupVerticalOffset", 0, value);
 				Changed();
 			}
 		}

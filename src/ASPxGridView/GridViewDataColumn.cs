@@ -6,6 +6,7 @@ using DevExpress.Utils;
 using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxClasses.Internal;
 using DevExpress.Web.ASPxEditors;
+using DevExpress.Web.ASPxEditors.Internal;
 using DevExpress.Web.ASPxGridView.Design;
 
 namespace DevExpress.Web.ASPxGridView {
@@ -103,7 +104,8 @@ namespace DevExpress.Web.ASPxGridView {
 		protected abstract EditPropertiesBase CreateEditProperties();
 	}
 
-	public class GridViewBandColumn : GridViewColumn, IWebControlObject {
+	// Tells the grid of the changes to the columns it holds.
+	public class GridViewBandColumn : GridViewColumn, IWebControlObject, IWebColumnsOwner {
 		GridViewColumnCollection columns;
 		public GridViewBandColumn() {
 			this.columns = new GridViewColumnCollection(this);
@@ -111,5 +113,22 @@ namespace DevExpress.Web.ASPxGridView {
 		[Category("Data"), NotifyParentProperty(true), PersistenceMode(PersistenceMode.InnerProperty),
 		DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Description("Gets the columns that the band holds.")]
 		public GridViewColumnCollection Columns { get { return columns; } }
+		void IWebColumnsOwner.OnColumnCollectionChanged() {
+			if(Grid != null)
+				((IWebColumnsOwner)Grid).OnColumnCollectionChanged();
+		}
+		void IWebColumnsOwner.OnColumnChanged(WebColumnBase column) {
+			if(Grid != null)
+				((IWebColumnsOwner)Grid).OnColumnChanged(column);
+		}
+		public override void Assign(CollectionItem source) {
+			base.Assign(source);
+			GridViewBandColumn band = source as GridViewBandColumn;
+			if(band != null)
+				Columns.Assign(band.Columns);
+		}
+		protected override IStateManager[] GetStateManagedObjects() {
+			return ViewStateUtils.GetMergedStateManagedObjects(base.GetStateManagedObjects(), Columns);
+		}
 	}
 }
