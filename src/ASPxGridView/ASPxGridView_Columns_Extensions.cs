@@ -274,9 +274,9 @@ namespace DevExpress.Web.ASPxGridView {
 		}
 		/// <summary>
 		/// Check order matters. Invisible wins outright, and FilterRow buttons appear only in
-		/// filter cells. Line 242 must follow 241, or FilterRow buttons would never show. Example:
-		/// AllDataRows in a Data cell of an editing row gives true, while BrowsableRow in that same
-		/// row gives false. Any value not tested below falls through to false.
+		/// filter cells. The Filter cell check must follow the FilterRow check, or FilterRow
+		/// buttons would never show. Example: AllDataRows in a Data cell of an editing row gives
+		/// true, while BrowsableRow in that same row gives false. Any value not tested below falls through to false.
 		/// </summary>
 		protected internal bool IsVisible(GridViewTableCommandCellType cellType, bool isEditingRow) {
 			if(Visibility == GridViewCustomButtonVisibility.Invisible) return false;
