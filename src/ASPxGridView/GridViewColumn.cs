@@ -72,10 +72,10 @@ namespace DevExpress.Web.ASPxGridView {
 		public bool ShowInCustomizationForm { get { return base.ShowInCustomizationForm; } set { base.ShowInCustomizationForm = value; } }
 		[Category("Behavior"), NotifyParentProperty(true), DefaultValue(GridViewColumnFixedStyle.None), Description("Gets or sets whether the column is fixed on the ASPxGridView's left edge.")]
 		public GridViewColumnFixedStyle FixedStyle {
-			get { return (GridViewColumnFixedStyle)GetIntProperty("FixedStyle", 0); }
+			get { return (GridViewColumnFixedStyle)GetIntProperty("FixedStyle", (int)GridViewColumnFixedStyle.None); }
 			set {
 				if (value == FixedStyle) return;
-				SetIntProperty("FixedStyle", 0, (int)value);
+				SetIntProperty("FixedStyle", (int)GridViewColumnFixedStyle.None, (int)value);
 				if(Grid != null)
 					 ((DevExpress.Web.ASPxEditors.Internal.IWebColumnsOwner)Grid).OnColumnCollectionChanged(); 
 			}
