@@ -22,7 +22,7 @@ namespace DevExpress.Web.ASPxGridLookup {
 			this.properties = new GridLookupProperties(this);
 			this.gridViewProperties = new GridViewProperties(gridView);
 			SetGridViewSelectionMode(GridLookupSelectionMode.Single);
-			AssingNewExpressionCreatorToGridView(gridView);
+			AssignNewExpressionCreatorToGridView(gridView);
 		}
 		[Browsable(false)]
 		public GridViewWrapper GridView { get { return gridView; } }
@@ -33,7 +33,7 @@ namespace DevExpress.Web.ASPxGridLookup {
 		protected internal void SetGridViewSelectionMode(GridLookupSelectionMode mode) {
 			GridView.SettingsBehavior.AllowSelectSingleRowOnly = mode == GridLookupSelectionMode.Single;
 		}
-		protected internal void AssingNewExpressionCreatorToGridView(GridViewWrapper gridView) {
+		protected internal void AssignNewExpressionCreatorToGridView(GridViewWrapper gridView) {
 			gridView.ExpressionCreator = new GridLookupExpressionCreator(gridView, Properties.IncrementalFilteringMode);
 		}
 	}

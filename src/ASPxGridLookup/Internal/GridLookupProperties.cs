@@ -70,7 +70,7 @@ namespace DevExpress.Web.ASPxGridLookup.Internal {
 			return new GridLookupClientSideEvents(this);
 		}
 		protected void OnIncrementalFilteringModeChanged() {
-			GridLookup.AssingNewExpressionCreatorToGridView(GridView);
+			GridLookup.AssignNewExpressionCreatorToGridView(GridView);
 		}
 		protected internal string GetTextFormatString() {
 			if(!string.IsNullOrEmpty(TextFormatString))
